@@ -1,0 +1,14 @@
+using UnityEngine;
+[System.Serializable]
+public partial class Kill : MonoBehaviour
+{
+    public void OnTriggerEnter()
+    {
+        // Plays the kill clip once on each trigger entry, overlapping earlier plays.
+        this.audio.PlayOneShot(kill);
+    }
+    
+    public void Main()
+    {
+    }
+}
