@@ -2,6 +2,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class Kill : MonoBehaviour
 {
+    public AudioClip kill;
+    
     public void OnTriggerEnter()
     {
         // Plays the kill clip once on each trigger entry, overlapping earlier plays.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class KillCount : MonoBehaviour
+{
+	public int Kills;
+}
