@@ -1,4 +1,4 @@
-// A plain stand-in of the engine (UnityEngine): only what the scripts and their host call.
+// A plain stand-in of the engine: only what the scripts and their host call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,7 +40,7 @@ public class GameObject : Object
 
 	public void SendMessage(string methodName)
 	{
-		foreach (Component c in components.ToArray())
+		foreach (Component c in components)
 			if (c is not Behaviour { enabled: false })
 				c.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, Type.EmptyTypes)?.Invoke(c, null);
 	}
@@ -96,7 +96,7 @@ public class Rigidbody : Component
 	public bool SweepTest(Vector3 direction, out RaycastHit hit, float maxDistance)
 	{
 		hit.distance = scene.OfType<Collider>().Where(c => c.enabled && c.gameObject != gameObject)
-			.Select(c => transform.position.y - c.transform.position.y).Where(d => d >= 0).DefaultIfEmpty(float.MaxValue).Min();
+			.Select(c => transform.position.y - c.transform.position.y).Where(d => d >= 0).Append(float.MaxValue).Min();
 		return direction.y < 0 && hit.distance <= maxDistance;
 	}
 }
@@ -107,7 +107,7 @@ public record struct Vector3(float x, float y, float z)
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
 	public static Vector3 operator *(float f, Vector3 a) => a * f;
 	public float sqrMagnitude => x * x + y * y + z * z;
-	public void Normalize() { if (sqrMagnitude > 0) this = this * (1 / MathF.Sqrt(sqrMagnitude)); }
+	public void Normalize() { if (sqrMagnitude > 0) this *= 1 / MathF.Sqrt(sqrMagnitude); }
 }
 
 public struct Quaternion { public static Quaternion identity; }

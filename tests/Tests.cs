@@ -4,29 +4,22 @@ using static Example;
 
 public class Tests
 {
-	[Theory]
-	[InlineData("ambient", 1, 0, 0)]
-	[InlineData("puzzle", 0, 1, 0)]
-	[InlineData("kill", 1, 1, 2)]
-	public void TriggerEntries(string name, float started, float entered, int plays)
+	[Fact]
+	public void ExampleLevelShowsEachJob()
 	{
-		Level();
-		AudioSource audio = Get<AudioSource>(name);
-		Assert.Equal((name != "kill", started), (audio.loop, audio.volume));
-		Send("OnTriggerEnter");
-		Send("OnTriggerEnter");
-		Assert.Equal((entered, plays), (audio.volume, audio.playedOneShots.Count));
+		System.IO.StringWriter output = new();
+		System.Console.SetOut(output);
+		Main();
+		Assert.Matches(@"Guard at 0\.001 in 14 frames, spotlight 1, volumes 0 1, kill plays 2\s+Killed: speed (8|9|1[0-2]), spotlight 2", output.ToString());
 	}
 
 	[Fact]
-	public void GuardStartsAndFalls()
+	public void StartReadiesMusicAndGuard()
 	{
 		StaticEnemy enemy = Level();
 		Rigidbody bone = Get<Rigidbody>("security_guard");
+		Assert.Equal((true, true, 0), (Get<AudioSource>("ambient").loop, Get<AudioSource>("puzzle").loop, Get<AudioSource>("puzzle").volume));
 		Assert.True(bone.isKinematic && !enemy.rigidbody.isKinematic && !bone.collider.enabled && enemy.collider.enabled && enemy.Anim.animatePhysics);
-		for (int frame = 0; frame < 20; frame++)
-			Send("Update");
-		Assert.Equal(0.001f, enemy.transform.position.y, 5);
 	}
 
 	[Fact]
@@ -34,21 +27,21 @@ public class Tests
 	{
 		StaticEnemy enemy = Level();
 		enemy.Kill(new Vector3(1, 0, 0));
-		Assert.All(enemy.GetComponentsInChildren<Rigidbody>(), b => Assert.True(!b.isKinematic && b.velocity.x is >= 8 and <= 12 && b.collider.enabled));
-		Assert.NotNull(Get<Transform>("blood(Clone)"));
-		Assert.Equal((100, Color.white), (Get<Light>("environment").intensity, Get<Camera>("camera").backgroundColor));
+		Assert.All(enemy.GetComponentsInChildren<Rigidbody>(), b => Assert.True(!b.isKinematic && b.collider.enabled));
+		Assert.Equal((100, Color.white, enemy.transform.position), (Get<Light>("camera").intensity, Get<Camera>("camera").backgroundColor, Get<Transform>("blood(Clone)").position));
 		Assert.True(!enemy.IdleAnimation.isPlaying && enemy.m_death.isPlaying && enemy.m_music.isPlaying && !Get<AudioSource>("camera").isPlaying);
 	}
 
-	[Fact]
-	public void SpotlightShowsHalfTheKills()
+	[Theory]
+	[InlineData(false, 0, typeof(StaticEnemy))]
+	[InlineData(true, 0, typeof(KillCount))]
+	[InlineData(true, 2, typeof(EnvironmentLight), typeof(CameraFade), typeof(Camera))]
+	public void LevelWithoutAPart(bool kill, float spotlight, params System.Type[] without)
 	{
-		StaticEnemy enemy = Level();
-		Light spotlight = Get<Light>("spotlight");
+		StaticEnemy enemy = Level(without);
+		if (kill)
+			enemy.Kill(new Vector3(1, 0, 0));
 		Send("Update");
-		Assert.Equal(1, spotlight.intensity);
-		enemy.Kill(new Vector3(1, 0, 0));
-		Send("Update");
-		Assert.Equal(2, spotlight.intensity);
+		Assert.Equal(spotlight, Get<Light>("spotlight").intensity);
 	}
 }
