@@ -4,13 +4,16 @@ using static Example;
 
 public class Tests
 {
-	[Fact]
-	public void ExampleLevelShowsEachJob()
+	[Theory]
+	[InlineData(0.02f, 84)]
+	[InlineData(0.01f, 167)]
+	public void ExampleLevelShowsEachJob(float frameTime, int frames)
 	{
+		Time.deltaTime = frameTime;
 		System.IO.StringWriter output = new();
 		System.Console.SetOut(output);
 		Main();
-		Assert.Matches(@"Guard at 0\.001 in 14 frames, spotlight 1, volumes 0 1, kill plays 2\s+Killed: speed (8|9|1[0-2]), spotlight 2", output.ToString());
+		Assert.Matches($@"Guard at 0\.000\d+ in {frames} frames, spotlight 1, volumes 0 1, kill plays 2\s+Killed: speed (8|9|1[0-2]), spotlight 2", output.ToString());
 	}
 
 	[Fact]
@@ -33,14 +36,12 @@ public class Tests
 	}
 
 	[Theory]
-	[InlineData(false, 0, typeof(StaticEnemy))]
-	[InlineData(true, 0, typeof(KillCount))]
-	[InlineData(true, 2, typeof(EnvironmentLight), typeof(CameraFade), typeof(Camera))]
-	public void LevelWithoutAPart(bool kill, float spotlight, params System.Type[] without)
+	[InlineData(0, typeof(StaticEnemy))]
+	[InlineData(0, typeof(KillCount))]
+	[InlineData(2, typeof(EnvironmentLight), typeof(CameraFade), typeof(Camera))]
+	public void LevelWithoutAPart(float spotlight, params System.Type[] without)
 	{
-		StaticEnemy enemy = Level(without);
-		if (kill)
-			enemy.Kill(new Vector3(1, 0, 0));
+		Level(without)?.Kill(new Vector3(1, 0, 0));
 		Send("Update");
 		Assert.Equal(spotlight, Get<Light>("spotlight").intensity);
 	}

@@ -90,9 +90,7 @@ class StaticEnemy : MonoBehaviour
 
 	void Update ()
 	{
-		// Speed grows by Gravity every frame regardless of frame time. After 10 frames velocity.y
-		// is -15.
-		m_velocity.y -= Gravity;
+		m_velocity.y -= Gravity * Time.deltaTime;
 
 		RaycastHit hit;
 		Vector3 dir = new Vector3(0,m_velocity.y,0);
