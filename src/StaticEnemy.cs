@@ -28,9 +28,9 @@ class StaticEnemy : MonoBehaviour
 		// Only the root collider stays on while alive, so bone colliders cannot block the root
 		// sweep.
 		Collider[] attached_colliders = GetComponentsInChildren<Collider>();
-		foreach(Collider rb in attached_colliders)
-			if (rb != this.collider)
-				rb.enabled = false;
+		foreach(Collider col in attached_colliders)
+			if (col != this.collider)
+				col.enabled = false;
 
 		Anim.animatePhysics = true;
 		m_child_model = transform.FindChild("security_guard");
@@ -53,9 +53,9 @@ class StaticEnemy : MonoBehaviour
 		}
 
 		Collider[] attached_colliders = GetComponentsInChildren<Collider>();
-		foreach(Collider rb in attached_colliders)
-			if (rb != this.collider)
-				rb.enabled = true;
+		foreach(Collider col in attached_colliders)
+			if (col != this.collider)
+				col.enabled = true;
 
 		Anim.StopPlayback();
 		IdleAnimation.Stop();
@@ -66,9 +66,9 @@ class StaticEnemy : MonoBehaviour
 		if (environment != null)
 			environment.light.intensity = 100f;
 
-		CameraFade camera = FindObjectOfType<CameraFade>();
-		if (camera != null)
-			camera.camera.backgroundColor = Color.white;
+		CameraFade fade = FindObjectOfType<CameraFade>();
+		if (fade != null)
+			fade.camera.backgroundColor = Color.white;
 
 		m_death.Play();
 		m_music.Play();
