@@ -1,6 +1,6 @@
 using UnityEngine;
 [System.Serializable]
-public partial class Kill : MonoBehaviour
+public class Kill : MonoBehaviour
 {
     public AudioClip kill;
     
